@@ -45,7 +45,8 @@ public static class Program
         var at = player.position;
         for (string line; (line = Console.ReadLine()) != null; )
         {
-            Engine.Play(0.5f, line.Trim() == "" ? KeyCode.None : Enum.Parse<KeyCode>(line.Trim()));
+            var key = line.Trim();
+            Engine.Play(0.5f, key == "" ? KeyCode.None : Enum.Parse<KeyCode>(key));
             if (!player.position.Equals(at)) Console.WriteLine($"Player at {at = player.position}");
         }
     }
