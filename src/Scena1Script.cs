@@ -254,6 +254,7 @@ public class Scena1Script : MonoBehaviour {
             conversa1 = true;
             playsound = true;
             StopCoroutine(caminar);
+            yield break;
         }
     }
 }

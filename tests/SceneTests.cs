@@ -45,6 +45,7 @@ public class SceneTests
         Assert.False(dialogue.sombra.activeSelf || dialogue.imagentext.activeSelf || dialogue.movesc.enabled);
         Assert.Contains("2.50s sound stepEnemySound", log.ToString());
         Engine.Play(0.1f);
+        Assert.DoesNotContain("3.00s sound stepEnemySound", log.ToString());
         Assert.True(dialogue.sombra.activeSelf && dialogue.imagentext.activeSelf);
         Assert.Contains("3.05s sound nesSound6\n3.05s imagentext: \"Hey !!!\"", log.ToString().Replace("\r", ""));
     }
