@@ -114,7 +114,7 @@ public class SceneTests
     [Fact]
     public void FoodSpawnsOneOfEachPrefabInsideTheBox()
     {
-        Engine.Play(0.05f);
+        Engine.Play(Engine.Step);
         foreach (var prefab in food.obj)
         {
             var clone = Assert.Single(Engine.objects, o => o.name == prefab.name + "(Clone)").transform.position;
